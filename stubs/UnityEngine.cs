@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: the UnityEngine, UI, Video, Audio, SceneManagement and
 // EventSystems members that the game's scripts call, and the calls a host program makes to play
-// the engine's part (the frame loop, input, clearing a scene). Nothing is drawn or heard: a
+// the engine's part (the frame loop, input, loading a scene). Nothing is drawn or heard: a
 // renderer, camera, sound or video only keeps its state, and touches are sent by the host.
 using System;
 using System.Collections;
@@ -671,11 +671,6 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value)
 		{
 			floats[key] = value;
-		}
-
-		public static bool HasKey(string key)
-		{
-			return ints.ContainsKey(key) || floats.ContainsKey(key);
 		}
 
 		public static void DeleteAll()

@@ -179,6 +179,7 @@ public class JobTests
 		Assert.True(Play.On("Canvas_Pause"));
 		Assert.Equal(0, Time.timeScale);
 		AudioSource music = Play.Get<Maze_Audio>("Title_Controller_5x5").Maze_Src;
+		Assert.True(music.isPlaying);
 		Assert.Equal(0.6f, music.volume);
 		host.Do("press NavLeft", "frames 1", "press NavRight", "frames 1");
 		Assert.Equal(0, music.volume);
