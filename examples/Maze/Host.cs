@@ -40,7 +40,7 @@ public class Host
 	public bool Run(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		if (words.Length == 0 || words[0].StartsWith("#"))
+		if (words.Length == 0)
 		{
 			return true;
 		}
