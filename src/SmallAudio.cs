@@ -13,20 +13,23 @@ public class SmallAudio : MonoBehaviour {
 
 	public void GameLifeMusic ()
 	{
-		LifeAud.volume = StageData.Slider2;
-		LifeAud.Play();
+		PlayAtGameVolume(LifeAud);
 	}
 
 	public void GameLostMusic ()
 	{
-		LostAud.volume = StageData.Slider2;
-		LostAud.Play();
+		PlayAtGameVolume(LostAud);
 	}
 
 	public void GameWinMusic ()
 	{
-		WinAud.volume = StageData.Slider2;
-		WinAud.Play();
+		PlayAtGameVolume(WinAud);
+	}
+
+	void PlayAtGameVolume (AudioSource tune)
+	{
+		tune.volume = StageData.Slider2;
+		tune.Play();
 	}
 
 	public void FinalMusic ()

@@ -46,8 +46,9 @@ public class Host
 		}
 		string command = words[0];
 		string name = words.Length > 1 ? words[1] : "";
-		GameObject target = GameObject.Find(name);
-		if ((command == "click" || command == "touch" || command == "videoend") && target == null)
+		bool onObject = command == "click" || command == "touch" || command == "videoend";
+		GameObject target = onObject ? GameObject.Find(name) : null;
+		if (onObject && target == null)
 		{
 			output.WriteLine("no active object " + name);
 			return true;
