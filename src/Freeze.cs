@@ -241,11 +241,16 @@ public class Freeze : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Hides the countdown and makes every skin visible again, whatever blink step was last
-	/// applied.
+	/// When the player leaves, hides the countdown and makes every skin visible again, whatever
+	/// blink step was last applied.
 	/// </summary>
 	void OnTriggerExit (Collider Hero)
 	{
+		if(Hero.tag != "Player")
+		{
+			return;
+		}
+
 		GameObject[] FreezeBlock;
 		FreezeBlock = GameObject.FindGameObjectsWithTag("Skins");
 		

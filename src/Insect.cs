@@ -26,7 +26,7 @@ public class Insect : MonoBehaviour {
 		
 		Prime = Player.GetComponent <Primary>();
 
-		string filePath = "/Assets/OurModels/Characters/Insect_Controller.controller";
+		string filePath = "Insect_Controller";
 		
 		
 		GetComponent<Animator>().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load(filePath);

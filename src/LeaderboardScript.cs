@@ -175,8 +175,6 @@ public class LeaderboardScript : MonoBehaviour
     {
 		if( InputManager.Bpress() || Input.GetKeyDown(KeyCode.Escape))
 		{
-			UI_Sound3();
-
 			exitframe ();
 
 		}

@@ -52,6 +52,7 @@ public class Lighting : MonoBehaviour
 		
 		// Starts hidden; the beam appears only during its own stage.
 		GetComponent<Renderer>().enabled = false;
+		GetComponent<BoxCollider>().enabled = false;
 		
 		GG = GameObject.FindGameObjectWithTag("Blocks");
 		MK = GG.GetComponent<MakeCount> ();

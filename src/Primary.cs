@@ -370,13 +370,12 @@ public partial class Primary : MonoBehaviour
 
             // A raw press only latches its direction here, after that direction's move check has
             // already run this frame. The hero therefore turns and walks from the next frame on.
-            // Clearing the other three latches keeps at most one direction active.
+            // Each raw block clears the opposite latch and those of the moves checked before it,
+            // and leaves the later ones for their own checks, so the later of two held axes moves.
             if (InputManager.VAxisRaw() < 0)
             {
                 DisableKeyUP = 1;
                 DisableKeyDOWN = 0;
-                DisableKeyLEFT = 0;
-                DisableKeyRIGHT = 0;
                 toWalk = 1;
                 anim.SetInteger("IsWalk", toWalk);
             }
@@ -414,7 +413,6 @@ public partial class Primary : MonoBehaviour
             if (InputManager.HAxisRaw() < 0)
             {
                 DisableKeyUP = 0;
-                DisableKeyDOWN = 0;
                 DisableKeyLEFT = 1;
                 DisableKeyRIGHT = 0;
                 toWalk = 1;
@@ -454,7 +452,6 @@ public partial class Primary : MonoBehaviour
             if (InputManager.HAxisRaw() > 0)
             {
                 DisableKeyUP = 0;
-                DisableKeyDOWN = 0;
                 DisableKeyLEFT = 0;
                 DisableKeyRIGHT = 1;
                 toWalk = 1;

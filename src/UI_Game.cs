@@ -491,8 +491,8 @@ public class UI_Game : MonoBehaviour
             ach_hold = 0;
         }
 
-        // Exact comparison. The banner branch runs only while ach_count is still the 0 set by an
-        // unlock.
+        // ach_count stays at the 0 set by an unlock until the banner has been shown for ach_stay
+        // seconds and is hidden again.
         if (ach_count == 0)
         {
 
@@ -519,10 +519,10 @@ public class UI_Game : MonoBehaviour
         }
 
         ach_hold += Time.deltaTime;
-        ach_count += Time.deltaTime;
 
-        // A paid retry needs at least one life, and this re-checks that every frame.
-        if (PlayerProfile.Life_Data > 0) GameObject.Find("Retry_Paid").GetComponent<Button>().interactable = true;
+        // A paid retry needs at least one life, and this re-checks that every frame. A retry on an
+        // earlier sequence is free.
+        if (PlayerProfile.Life_Data > 0 || StageData.SequenceLoader != PlayerProfile.Sequence_Data) GameObject.Find("Retry_Paid").GetComponent<Button>().interactable = true;
         else GameObject.Find("Retry_Paid").GetComponent<Button>().interactable = false;
 
         // Hint countdown. It advances only while no story, video or shop canvas is up, and it
@@ -596,7 +596,7 @@ public class UI_Game : MonoBehaviour
         // 3 opens the coin confirmation instead of showing the hint.
         if (L5.enabled == true)
         {
-            if (InputManager.Bpress() || Input.GetKeyDown(KeyCode.Escape))
+            if ((InputManager.Bpress() && GameObject.Find("Canvas_Sure").GetComponent<Canvas>().enabled == false) || Input.GetKeyDown(KeyCode.Escape))
             {
                 UI_Sound_2();
                 GameObject.Find("Canvas_Sure").GetComponent<Canvas>().enabled = false;
@@ -911,15 +911,14 @@ public class UI_Game : MonoBehaviour
     /// </summary>
     public void ToRetry()
     {
-        Time.timeScale = 1;
-
-
         if (StageData.SequenceLoader == PlayerProfile.Sequence_Data)
         {
             Score.Player_Load();
             GameObject.Find("Life_Display_Out").GetComponent<Text>().text = "" + PlayerProfile.Life_Data;
             if (PlayerProfile.Life_Data > 0)
             {
+                Time.timeScale = 1;
+                unblurbg();
                 Score.Player_Load();
                 // The new scene loads only after this frame, so the save on the next line still
                 // runs.
@@ -929,9 +928,10 @@ public class UI_Game : MonoBehaviour
         }
         else
         {
+            Time.timeScale = 1;
+            unblurbg();
             SceneManager.LoadScene(SceneManager.GetActiveScene().name);
         }
-        unblurbg();
     }
 
     /// <summary>
@@ -1038,8 +1038,9 @@ public class UI_Game : MonoBehaviour
                 TempSave.TLoad();
                 Score.Player_Load();
                 TempSave.TSave(StageData.SequenceLoader + 1, 0);
-                // The saved profile moves forward only under these comparisons with the stage just
-                // played. Otherwise only the temporary position moves.
+                // TSave has just put the next stage into StageData, so the saved profile moves
+                // forward only when that stage is past it. Otherwise only the temporary position
+                // moves.
                 if (StageData.SequenceLoader > PlayerProfile.Sequence_Data)
                 {
                     Score.Player_Save(PlayerProfile.Sequence_Data + 1, 0, PlayerProfile.Life_Data, PlayerProfile.Cards_Data);

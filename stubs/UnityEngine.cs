@@ -505,13 +505,14 @@ namespace UnityEngine
 
 	/// <summary>
 	/// An asset is a blank object named by its path, found where a file Resources/path.* lies in the
-	/// program's folder.
+	/// program's folder. Loaded without a type, a .controller file is an animator controller.
 	/// </summary>
 	public static class Resources
 	{
 		public static Object Load(string path)
 		{
-			return Load<Object>(path);
+			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".controller");
+			return File.Exists(file) ? Load<RuntimeAnimatorController>(path) : Load<Object>(path);
 		}
 
 		public static T Load<T>(string path) where T : Object, new()

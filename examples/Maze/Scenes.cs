@@ -241,14 +241,10 @@ public static class Scenes
 		return go;
 	}
 
-	/// <summary>
-	/// A light beam starts dark, its collider off.
-	/// </summary>
 	static void Beam(string name, string tag, Transform parent, float x)
 	{
 		GameObject beam = Hazard(name, parent, x, 30);
 		beam.tag = tag;
-		beam.GetComponent<BoxCollider>().enabled = false;
 		beam.AddComponent<Lighting>();
 		beam.AddComponent<MeshRenderer>();
 		Sound(beam, "Zap");

@@ -22,8 +22,11 @@ public class JobTests
 		Assert.Equal("Left", Play.Hero.Direction);
 		Assert.Equal(270, hero.eulerAngles.y);
 		Assert.Equal(-10, hero.position.x, 1);
+		host.Do("axis KV -1", "axis KH 1", "frames 31");
+		Assert.Equal("Right", Play.Hero.Direction);
+		Assert.Equal(0, hero.position.x, 1);
 		host.Do("touch Insect enter", "frames 30");
-		Assert.Equal(-10, hero.position.x, 1);
+		Assert.Equal(0, hero.position.x, 1);
 	}
 
 	[Fact]
@@ -93,6 +96,7 @@ public class JobTests
 		Assert.Equal(1, Play.Hero.GameComplete);
 		Assert.Equal(191 / 255f, Play.Get<SkinnedMeshRenderer>("Eyes").materials[1].color.g);
 		Assert.False(Play.On("Canvas_Out"));
+		Assert.Equal("Insect_Controller", Play.Get<Animator>("Insect").runtimeAnimatorController.name);
 	}
 
 	[Fact]
@@ -260,7 +264,7 @@ public class JobTests
 	[Fact]
 	public void AchievementsShowABannerUnlockOnSteamAndReset()
 	{
-		Host host = Play.Start("Maze_5x5", 0, 1);
+		Host host = Play.Start("Maze_5x5", 0, 1).Ready();
 		for (int block = 0; block < 7; block++)
 		{
 			Score.SaveStar(0, block, 30);
@@ -270,6 +274,8 @@ public class JobTests
 		Assert.True(Play.Achieved("ACH2"));
 		Assert.Equal("Amber", Play.Text("Achieve_Player"));
 		Assert.True(Play.Get<Image>("Achieve_Banner").enabled);
+		host.Do("frames 361");
+		Assert.False(Play.Get<Image>("Achieve_Banner").enabled);
 		host.Do("click UI_Handler resetAchievement");
 		Assert.False(Play.Achieved("ACH1"));
 		Assert.False(Play.Achieved("ACH2"));

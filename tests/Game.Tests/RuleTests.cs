@@ -43,7 +43,7 @@ public class RuleTests
 	public void LostScreenOnAnEarlierSequenceRetriesFreeAndCannotSurrender()
 	{
 		Host host = Play.Start("Maze_5x5", 0, 3);
-		Score.Player_Save(1, 0, 1, 0);
+		Score.Player_Save(1, 0, 0, 0);
 		host.Do("touch Hammer_2 enter", "frames 1");
 		Assert.True(Play.Get<Text>("Free Retry").enabled);
 		Assert.False(Play.Get<Text>("Retry With Life").enabled);
@@ -52,7 +52,7 @@ public class RuleTests
 		host.Do("press AButton", "frames 1");
 		Assert.False(Play.On("Canvas_Out"));
 		Assert.Equal("Badam", Play.Hero.routeGet);
-		Assert.Equal("1", Play.Text("Life"));
+		Assert.Equal("0", Play.Text("Life"));
 	}
 
 	[Fact]
