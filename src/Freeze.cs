@@ -21,7 +21,7 @@ public class Freeze : MonoBehaviour {
 	float aud_reducer;
 	float aud_reducer_new;
 	float tester_x;
-	float tester_y;
+	float tester_z;
 
 	void Awake ()
 	{

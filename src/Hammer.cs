@@ -29,7 +29,7 @@ public class Hammer : MonoBehaviour {
 	public AudioClip Hammer_Clip_1;
 	float aud_reducer;
 	float tester_x;
-	float tester_y;
+	float tester_z;
 
 	void Awake ()
 	{
@@ -62,31 +62,31 @@ public class Hammer : MonoBehaviour {
 	void Update()
 	{
 
-		// Offsets from this hammer to the player; tester_y holds the z difference.
+		// Offsets from this hammer to the player on x and z.
 		tester_x = GameObject.Find("ThePlayer").GetComponent<Transform> ().position.x - this.gameObject.GetComponent<Transform> ().position.x;
-		tester_y = GameObject.Find("ThePlayer").GetComponent<Transform> ().position.z - this.gameObject.GetComponent<Transform> ().position.z;
+		tester_z = GameObject.Find("ThePlayer").GetComponent<Transform> ().position.z - this.gameObject.GetComponent<Transform> ().position.z;
 		
 		// Distance bands pick the swing volume: 0.5 within 40 units on z, 0.25 at 40–60, 0.15 at
 		// 60–80, 0.05 beyond 80. The x band changes the result only at 80 or more, which always
 		// gives 0.05.
 		if (tester_x > -40f && tester_x < 40f)
 		{
-			if(tester_y > -40f && tester_y < 40f)
+			if(tester_z > -40f && tester_z < 40f)
 			{
 				aud_reducer = (0.5f);
 			}
 			
-			if((tester_y > -60f && tester_y <= -40f)||(tester_y >= 40f && tester_y < 60f))
+			if((tester_z > -60f && tester_z <= -40f)||(tester_z >= 40f && tester_z < 60f))
 			{
 				aud_reducer = (0.25f);
 			}
 			
-			if((tester_y > -80f && tester_y <= -60f)||(tester_y >= 60f && tester_y < 80f))
+			if((tester_z > -80f && tester_z <= -60f)||(tester_z >= 60f && tester_z < 80f))
 			{
 				aud_reducer = (0.15f);
 			}
 
-			else if (tester_y >= 80f || tester_y <= -80f)
+			else if (tester_z >= 80f || tester_z <= -80f)
 			{
 				aud_reducer = 0.05f;
 			}
@@ -94,23 +94,23 @@ public class Hammer : MonoBehaviour {
 		
 		else if((tester_x > -60f && tester_x <= -40f)||( tester_x >= 40f && tester_x < 60f))
 		{
-			if(tester_y > -40f && tester_y < 40f)
+			if(tester_z > -40f && tester_z < 40f)
 			{
 				aud_reducer = (0.5f);
 			}
 			
 			
-			if((tester_y > -60f && tester_y <= -40f)||(tester_y >= 40f && tester_y < 60f))
+			if((tester_z > -60f && tester_z <= -40f)||(tester_z >= 40f && tester_z < 60f))
 			{
 				aud_reducer = (0.25f);
 			}
 			
-			if((tester_y > -80f && tester_y <= -60f)||(tester_y >= 60f && tester_y < 80f))
+			if((tester_z > -80f && tester_z <= -60f)||(tester_z >= 60f && tester_z < 80f))
 			{
 				aud_reducer = (0.15f);
 			}
 
-			else if (tester_y >= 80f || tester_y <= -80f)
+			else if (tester_z >= 80f || tester_z <= -80f)
 			{
 				aud_reducer = 0.05f;
 			}
@@ -118,23 +118,23 @@ public class Hammer : MonoBehaviour {
 		
 		else if((tester_x >= -80f && tester_x < -60f)||(tester_x >= 60f && tester_x < 80f))
 		{
-			if(tester_y > -40f && tester_y < 40f)
+			if(tester_z > -40f && tester_z < 40f)
 			{
 				aud_reducer = (0.5f);
 			}
 			
-			if((tester_y > -60f && tester_y <= -40f)||(tester_y >= 40f && tester_y < 60f))
+			if((tester_z > -60f && tester_z <= -40f)||(tester_z >= 40f && tester_z < 60f))
 			{
 				aud_reducer = (0.25f);
 			}
 			
-			if((tester_y > -80f && tester_y <= -60f)||(tester_y >= 60f && tester_y < 80f))
+			if((tester_z > -80f && tester_z <= -60f)||(tester_z >= 60f && tester_z < 80f))
 			{
 				aud_reducer = (0.15f);
 
 			}
 
-			else if (tester_y >= 80f || tester_y <= -80f)
+			else if (tester_z >= 80f || tester_z <= -80f)
 			{
 				aud_reducer = 0.05f;
 			}

@@ -29,7 +29,7 @@ public class Lighting : MonoBehaviour
 	float aud_reducer;
 
 	float tester_x;
-	float tester_y;
+	float tester_z;
 	
 	void Awake ()
 	{
@@ -72,28 +72,28 @@ public class Lighting : MonoBehaviour
 	void Update ()
 	{
 		tester_x = GameObject.Find("ThePlayer").GetComponent<Transform> ().position.x - this.gameObject.GetComponent<Transform> ().position.x;
-		tester_y = GameObject.Find("ThePlayer").GetComponent<Transform> ().position.z - this.gameObject.GetComponent<Transform> ().position.z;
+		tester_z = GameObject.Find("ThePlayer").GetComponent<Transform> ().position.z - this.gameObject.GetComponent<Transform> ().position.z;
 		
 		// Sound bands: 1 within 40 units on z, 0.75 from 40 to 80, and 0.25 beyond 80 on either
 		// axis.
 		if (tester_x > -40f && tester_x < 40f)
 		{
-			if(tester_y > -40f && tester_y < 40f)
+			if(tester_z > -40f && tester_z < 40f)
 			{
 				aud_reducer = (1f);
 			}
 			
-			if((tester_y > -60f && tester_y <= -40f)||(tester_y >= 40f && tester_y < 60f))
+			if((tester_z > -60f && tester_z <= -40f)||(tester_z >= 40f && tester_z < 60f))
 			{
 				aud_reducer = (0.75f);
 			}
 			
-			if((tester_y > -80f && tester_y <= -60f)||(tester_y >= 60f && tester_y < 80f))
+			if((tester_z > -80f && tester_z <= -60f)||(tester_z >= 60f && tester_z < 80f))
 			{
 				aud_reducer = (0.75f);
 			}
 			
-			else if (tester_y >= 80f || tester_y <= -80f)
+			else if (tester_z >= 80f || tester_z <= -80f)
 			{
 				aud_reducer = (0.25f);
 			}
@@ -101,23 +101,23 @@ public class Lighting : MonoBehaviour
 		
 		else if((tester_x > -60f && tester_x <= -40f)||( tester_x >= 40f && tester_x < 60f))
 		{
-			if(tester_y > -40f && tester_y < 40f)
+			if(tester_z > -40f && tester_z < 40f)
 			{
 				aud_reducer = (1f);
 			}
 			
 			
-			if((tester_y > -60f && tester_y <= -40f)||(tester_y >= 40f && tester_y < 60f))
+			if((tester_z > -60f && tester_z <= -40f)||(tester_z >= 40f && tester_z < 60f))
 			{
 				aud_reducer = (0.75f);
 			}
 			
-			if((tester_y > -80f && tester_y <= -60f)||(tester_y >= 60f && tester_y < 80f))
+			if((tester_z > -80f && tester_z <= -60f)||(tester_z >= 60f && tester_z < 80f))
 			{
 				aud_reducer = (0.75f);
 			}
 			
-			else if (tester_y >= 80f || tester_y <= -80f)
+			else if (tester_z >= 80f || tester_z <= -80f)
 			{
 				aud_reducer = (0.25f);
 			}
@@ -125,23 +125,23 @@ public class Lighting : MonoBehaviour
 		
 		else if((tester_x >= -80f && tester_x < -60f)||(tester_x >= 60f && tester_x < 80f))
 		{
-			if(tester_y > -40f && tester_y < 40f)
+			if(tester_z > -40f && tester_z < 40f)
 			{
 				aud_reducer = (1f);
 			}
 			
-			if((tester_y > -60f && tester_y <= -40f)||(tester_y >= 40f && tester_y < 60f))
+			if((tester_z > -60f && tester_z <= -40f)||(tester_z >= 40f && tester_z < 60f))
 			{
 				aud_reducer = (0.75f);
 			}
 			
-			if((tester_y > -80f && tester_y <= -60f)||(tester_y >= 60f && tester_y < 80f))
+			if((tester_z > -80f && tester_z <= -60f)||(tester_z >= 60f && tester_z < 80f))
 			{
 				aud_reducer = (0.75f);
 				
 			}
 			
-			else if (tester_y >= 80f || tester_y <= -80f)
+			else if (tester_z >= 80f || tester_z <= -80f)
 			{
 				aud_reducer = (0.25f);
 			}
