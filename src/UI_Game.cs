@@ -529,9 +529,8 @@ public class UI_Game : MonoBehaviour
         // keeps Pause and Hint disabled until it ends.
         if (LoadHinting <= HintTimer && L5.enabled == false && L6.enabled == false && L7.enabled == false && L8.enabled == false && L11.enabled == false)
         {
-            // The literal 3 repeats HintTimer and must change with it. For example, LoadHinting =
-            // 0.4 gives (int)2.6, which shows "2 Seconds".
-            GameObject.Find("LoadHinter").GetComponent<Text>().text = "LOADING HINT IN " + (int)(3 - LoadHinting) + " Seconds";
+            // For example, LoadHinting = 0.4 gives (int)2.6, which shows "2 Seconds".
+            GameObject.Find("LoadHinter").GetComponent<Text>().text = "LOADING HINT IN " + (int)(HintTimer - LoadHinting) + " Seconds";
             LoadHinting = LoadHinting + Time.deltaTime;
             buttonchecker = 0;
             GameObject.Find("Pause").GetComponent<Button>().interactable = false;
