@@ -223,8 +223,6 @@ public class UI_Game : MonoBehaviour
             // The end canvas is drawn through the UI camera, which Gameover switches on in place
             // of the maze camera.
             GameObject.Find("Canvas_End").GetComponent<Canvas>().worldCamera = CAM_UI;
-
-            GameObject.Find("End_Video").GetComponent<VideoPlayer>().clip = Resources.Load<VideoClip>("Videos/Credit");
         }
 
         UP = GameObject.Find("UI_Cam").GetComponent<Camera>();
@@ -272,10 +270,6 @@ public class UI_Game : MonoBehaviour
         // Clear the UI selection so gamepad input does not act on a button left selected from the
         // previous scene.
         EventSystem.current.SetSelectedGameObject(null);
-
-        if (SceneManager.GetActiveScene().name == "Maze_12x12")
-        {
-        }
 
         loadhint = 0; buttonchecker = 0;
         // A 3-second countdown. After it, the hint screen opens once automatically (see
