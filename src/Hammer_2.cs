@@ -36,10 +36,7 @@ public class Hammer_2 : MonoBehaviour {
 		{
 			MK.GameOver = -1;
 
-			GameObject UI_Handler = GameObject.Find("UI_Handler");
-			UI_Game HE = UI_Handler.GetComponent <UI_Game>();
-			
-			HE.RetryCmd();
+			GameObject.Find("UI_Handler").GetComponent <UI_Game>().RetryCmd();
 			
 			
 		}

@@ -24,9 +24,7 @@ public class Life : MonoBehaviour {
 
 			Score.Player_Load();
 
-			confload_6 Con_Coin = GameObject.Find("Conf_Life").GetComponent <confload_6> ();
-			
-			Con_Coin.Conf_on_6();
+			GameObject.Find("Conf_Life").GetComponent <confload_6> ().Conf_on_6();
 			
 			
 			// Destroyed so the pickup counts only once.

@@ -264,10 +264,7 @@ public class Lighting : MonoBehaviour
 			
 			Prime.GameComplete = 1;
 
-			GameObject UI_Handler = GameObject.Find("UI_Handler");
-			UI_Game HE = UI_Handler.GetComponent <UI_Game>();
-			
-			HE.RetryCmd();
+			GameObject.Find("UI_Handler").GetComponent <UI_Game>().RetryCmd();
 			
 		}
 	}

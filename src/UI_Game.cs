@@ -972,14 +972,10 @@ public class UI_Game : MonoBehaviour
         // Light one star image for each star earned, up to three. For example, 2 stars fills
         // WinStar_01 and WinStar_02 and leaves the third unchanged.
         int win_stars = Score.LoadStar(StageData.SequenceLoader, StageData.BlockLoader);
-        confload_2 Conf_L_2 = GameObject.Find("Conf_2_Solid").GetComponent<confload_2>();
-        Conf_L_2.Conf_on_2();
-        Conf_L_2 = GameObject.Find("Conf_3_Solid").GetComponent<confload_2>();
-        Conf_L_2.Conf_on_2();
-        confload_3 Conf_L_3 = GameObject.Find("Conf_4_Solid").GetComponent<confload_3>();
-        Conf_L_3.Conf_on_3();
-        confload_4 Conf_L_4 = GameObject.Find("Conf_5_Solid").GetComponent<confload_4>();
-        Conf_L_4.Conf_on_4();
+        GameObject.Find("Conf_2_Solid").GetComponent<confload_2>().Conf_on_2();
+        GameObject.Find("Conf_3_Solid").GetComponent<confload_2>().Conf_on_2();
+        GameObject.Find("Conf_4_Solid").GetComponent<confload_3>().Conf_on_3();
+        GameObject.Find("Conf_5_Solid").GetComponent<confload_4>().Conf_on_4();
 
         if (win_stars != 0)
         {
@@ -1120,10 +1116,7 @@ public class UI_Game : MonoBehaviour
         L11.enabled = false;
         Time.timeScale = 0;
 
-        GameObject Text_St = GameObject.FindGameObjectWithTag("Hints");
-
-        Text TT = Text_St.GetComponent<Text>();
-        TT.text = Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 0];
+        GameObject.FindGameObjectWithTag("Hints").GetComponent<Text>().text = Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 0];
 
         GameObject.Find("Canvas_Sure").GetComponent<Canvas>().enabled = false;
 
@@ -1142,10 +1135,7 @@ public class UI_Game : MonoBehaviour
     public void ToHint_1()
     {
         EventSystem.current.SetSelectedGameObject(GameObject.Find("Hint_1"));
-        GameObject Text_St = GameObject.FindGameObjectWithTag("Hints");
-
-        Text TT = Text_St.GetComponent<Text>();
-        TT.text = Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 0];
+        GameObject.FindGameObjectWithTag("Hints").GetComponent<Text>().text = Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 0];
 
         GameObject.Find("Hint_1").GetComponent<Button>().image.overrideSprite = Resources.Load<Sprite>("hint_1_on");
         GameObject.Find("Hint_2").GetComponent<Button>().image.overrideSprite = Resources.Load<Sprite>("hint_2_off");
@@ -1159,10 +1149,7 @@ public class UI_Game : MonoBehaviour
     public void ToHint_2()
     {
         EventSystem.current.SetSelectedGameObject(GameObject.Find("Hint_2"));
-        GameObject Text_St = GameObject.FindGameObjectWithTag("Hints");
-
-        Text TT = Text_St.GetComponent<Text>();
-        TT.text = Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 1];
+        GameObject.FindGameObjectWithTag("Hints").GetComponent<Text>().text = Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 1];
 
         GameObject.Find("Hint_1").GetComponent<Button>().image.overrideSprite = Resources.Load<Sprite>("hint_1_off");
         GameObject.Find("Hint_2").GetComponent<Button>().image.overrideSprite = Resources.Load<Sprite>("hint_2_on");
@@ -1200,8 +1187,7 @@ public class UI_Game : MonoBehaviour
     {
         Score.Player_Load();
         GameObject.Find("Canvas_Story").GetComponent<Canvas>().enabled = true;
-        confload_1 Conf_L = GameObject.Find("Conf_1_Solid").GetComponent<confload_1>();
-        Conf_L.Conf_on();
+        GameObject.Find("Conf_1_Solid").GetComponent<confload_1>().Conf_on();
         CS2.PlayOneShot(CS2_C, StageData.Slider2 * 0.3f);
         if (PlayerProfile.Cards_Data > 0)
         {
@@ -1218,10 +1204,7 @@ public class UI_Game : MonoBehaviour
         EventSystem.current.SetSelectedGameObject(GameObject.Find("Hint_3"));
         GameObject.Find("Canvas_Sure").GetComponent<Canvas>().enabled = false;
         GameObject.Find("Canvas_Story").GetComponent<Canvas>().enabled = true;
-        GameObject Text_St = GameObject.FindGameObjectWithTag("Hints");
-
-        Text TT = Text_St.GetComponent<Text>();
-        TT.text = Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 2];
+        GameObject.FindGameObjectWithTag("Hints").GetComponent<Text>().text = Primary.HintString[StageData.SequenceLoader, StageData.BlockLoader, 2];
 
     }
 
@@ -1249,18 +1232,14 @@ public class UI_Game : MonoBehaviour
             TempSave.SSave(StageData.Graphics, 0, StageData.Slider2, StageData.Slider3);
 
             TempSave.TLoad();
-            GameObject B_1 = GameObject.Find("Title_Controller_5x5");
-            Maze_Audio A_1 = B_1.GetComponent<Maze_Audio>();
-            A_1.Maze_Src.volume = 0;
+            GameObject.Find("Title_Controller_5x5").GetComponent<Maze_Audio>().Maze_Src.volume = 0;
             GameObject.Find("BG_Music").GetComponent<Button>().image.overrideSprite = Sprt2;
         }
         else if (StageData.Slider1 == 0)
         {
             TempSave.SSave(StageData.Graphics, 0.6f, StageData.Slider2, StageData.Slider3);
             TempSave.TLoad();
-            GameObject B_1 = GameObject.Find("Title_Controller_5x5");
-            Maze_Audio A_1 = B_1.GetComponent<Maze_Audio>();
-            A_1.Maze_Src.volume = 0.6f;
+            GameObject.Find("Title_Controller_5x5").GetComponent<Maze_Audio>().Maze_Src.volume = 0.6f;
             GameObject.Find("BG_Music").GetComponent<Button>().image.overrideSprite = Sprt1;
         }
     }
