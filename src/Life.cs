@@ -4,7 +4,7 @@ public class Life : MonoBehaviour {
 
 	void OnTriggerEnter (Collider Other)
 	{
-		SmallAudio G9 = GameObject.Find("WinLoseLifeCoin").GetComponent <SmallAudio> ();
+		SmallAudio SA = GameObject.Find("WinLoseLifeCoin").GetComponent <SmallAudio> ();
 
 
 		if(Other.tag == "Player")
@@ -13,7 +13,7 @@ public class Life : MonoBehaviour {
 
 			
 			
-			G9.GameLifeMusic();
+			SA.GameLifeMusic();
 			
 			
 			// Loads before saving so the extra life is added to the stored count. The reload

@@ -20,7 +20,7 @@ public class Lighting : MonoBehaviour
 
 	GameObject GG;
 	GameObject G8;
-	GameObject G9;
+	GameObject Player;
 	GameObject G11; 
 	MakeCount MK;
 
@@ -58,9 +58,9 @@ public class Lighting : MonoBehaviour
 		MK = GG.GetComponent<MakeCount> ();
 		
 		
-		G9 = GameObject.Find("ThePlayer");
-		Prime = G9.GetComponent <Primary>();
-		anim1 = G9.GetComponent<Animator>();
+		Player = GameObject.Find("ThePlayer");
+		Prime = Player.GetComponent <Primary>();
+		anim1 = Player.GetComponent<Animator>();
 
 
 		G11 = GameObject.FindGameObjectWithTag("Blocks");

@@ -724,13 +724,13 @@ public class UI_Game : MonoBehaviour
                 if (InputManager.Bpress())
                 {
                     UI_Sound_2();
-                    string STALL = GameObject.Find("Back8").GetComponent<Text>().text;
+                    string video_state = GameObject.Find("Back8").GetComponent<Text>().text;
 
-                    if (STALL == "Pause" && n == 0)
+                    if (video_state == "Pause" && n == 0)
                     {
                         PauseVideo2(0); n++;
                     }
-                    else if (STALL == "Play" && n == 0)
+                    else if (video_state == "Play" && n == 0)
                     {
                         PauseVideo2(1); n++;
                     }
@@ -1436,13 +1436,13 @@ public class UI_Game : MonoBehaviour
     /// </summary>
     public void checkVid2()
     {
-        string STALL = GameObject.Find("Back8").GetComponent<Text>().text;
+        string video_state = GameObject.Find("Back8").GetComponent<Text>().text;
         
-        if (STALL == "Pause")
+        if (video_state == "Pause")
         {
             PauseVideo2(0);
         }
-        else if (STALL == "Play")
+        else if (video_state == "Play")
         {
             PauseVideo2(1);
         }
