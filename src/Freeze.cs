@@ -94,7 +94,7 @@ public class Freeze : MonoBehaviour {
 			timer_sec = Mathf.RoundToInt(Inter_Freeze - timeSet_Freeze);
 			if(timer_sec >= 0)
 			{
-				UI_GM_Txt.text = ""+ "" + timer_sec+ "";
+				UI_GM_Txt.text = "" + timer_sec;
 			
 			}
 
@@ -108,7 +108,7 @@ public class Freeze : MonoBehaviour {
 					int l;
 					for(l = 0; l < FreezeBlock.Length; l++)
 					{
-						FreezeBlock[l].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
+						FreezeBlock[l].GetComponent<SkinnedMeshRenderer>().enabled = true;
 					}
 					
 
@@ -120,7 +120,7 @@ public class Freeze : MonoBehaviour {
 					int l;
 					for(l = 0; l < FreezeBlock.Length; l++)
 					{
-						FreezeBlock[l].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
+						FreezeBlock[l].GetComponent<SkinnedMeshRenderer>().enabled = false;
 					}
 					
 
@@ -132,7 +132,7 @@ public class Freeze : MonoBehaviour {
 					int l;
 					for(l = 0; l < FreezeBlock.Length; l++)
 					{
-						FreezeBlock[l].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
+						FreezeBlock[l].GetComponent<SkinnedMeshRenderer>().enabled = true;
 					}
 					
 
@@ -144,7 +144,7 @@ public class Freeze : MonoBehaviour {
 					int l;
 					for(l = 0; l < FreezeBlock.Length; l++)
 					{
-						FreezeBlock[l].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
+						FreezeBlock[l].GetComponent<SkinnedMeshRenderer>().enabled = false;
 					}
 					
 
@@ -156,7 +156,7 @@ public class Freeze : MonoBehaviour {
 					int l;
 					for(l = 0; l < FreezeBlock.Length; l++)
 					{
-						FreezeBlock[l].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
+						FreezeBlock[l].GetComponent<SkinnedMeshRenderer>().enabled = true;
 					}
 					
 
@@ -168,7 +168,7 @@ public class Freeze : MonoBehaviour {
 					int l;
 					for(l = 0; l < FreezeBlock.Length; l++)
 					{
-						FreezeBlock[l].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
+						FreezeBlock[l].GetComponent<SkinnedMeshRenderer>().enabled = false;
 					}
 					
 
@@ -180,7 +180,7 @@ public class Freeze : MonoBehaviour {
 					int l;
 					for(l = 0; l < FreezeBlock.Length; l++)
 					{
-						FreezeBlock[l].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
+						FreezeBlock[l].GetComponent<SkinnedMeshRenderer>().enabled = true;
 					}
 					
 
@@ -192,7 +192,7 @@ public class Freeze : MonoBehaviour {
 					int l;
 					for(l = 0; l < FreezeBlock.Length; l++)
 					{
-						FreezeBlock[l].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = false;
+						FreezeBlock[l].GetComponent<SkinnedMeshRenderer>().enabled = false;
 					}
 					
 
@@ -204,7 +204,7 @@ public class Freeze : MonoBehaviour {
 					int l;
 					for(l = 0; l < FreezeBlock.Length; l++)
 					{
-						FreezeBlock[l].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
+						FreezeBlock[l].GetComponent<SkinnedMeshRenderer>().enabled = true;
 					}
 					
 
@@ -259,7 +259,7 @@ public class Freeze : MonoBehaviour {
 		int fa;
 		for(fa = 0; fa < FreezeBlock.Length; fa++)
 		{
-			FreezeBlock[fa].gameObject.GetComponent<SkinnedMeshRenderer>().enabled = true;
+			FreezeBlock[fa].GetComponent<SkinnedMeshRenderer>().enabled = true;
 			
 		}
 
