@@ -7,9 +7,9 @@ using UnityEngine.Video;
 using Xunit;
 
 /// <summary>
-/// One test for each job of the game, played through the example's scene.
+/// One test for each thing the game does, played through the example's scene.
 /// </summary>
-public class JobTests
+public class GameplayTests
 {
 	[Fact]
 	public void HeroWalksAndTurnsByAxisUntilTheRoundIsOver()
